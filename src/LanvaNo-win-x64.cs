@@ -41,7 +41,7 @@ internal static partial class Module1
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* _getFiberPtrId();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void _amsg_exit(
@@ -51,77 +51,77 @@ internal static partial class Module1
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void __security_init_cookie();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void Sleep(
         uint p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void ThrowModuleLoadException(
         string p0,
         global::System.Exception p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void ThrowModuleLoadException(
         string p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void ReportFatalErrorNoArgs();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void SetInnerException(
         global::System.Exception p0,
         global::System.Exception p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void AddDomainUnloadHandler(
         global::System.EventHandler p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void _cexit();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void terminate();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* _encode_pointer(
         void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* _decode_pointer(
         void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* _encoded_null();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int __FrameUnwindFilter(
         global::_EXCEPTION_POINTERS* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int vswprintf_s(
@@ -130,14 +130,14 @@ internal static partial class Module1
         char* p2,
         sbyte* p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int _vscwprintf(
         char* p0,
         sbyte* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int memmove_s(
@@ -152,7 +152,7 @@ internal static partial class Module1
         global::ATL.CAtlBaseModule* p0,
         int p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static global::HRSRC__* FindResourceExW(
@@ -161,7 +161,7 @@ internal static partial class Module1
         char* p2,
         ushort p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* memset(
@@ -169,19 +169,19 @@ internal static partial class Module1
         int p1,
         ulong p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void InitializeCriticalSection(
         global::_RTL_CRITICAL_SECTION* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static ulong wcslen(
         char* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static global::HRSRC__* FindResourceW(
@@ -189,27 +189,27 @@ internal static partial class Module1
         char* p1,
         char* p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* LoadResource(
         global::HINSTANCE__* p0,
         global::HRSRC__* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* LockResource(
         void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static uint SizeofResource(
         global::HINSTANCE__* p0,
         global::HRSRC__* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void RaiseException(
@@ -218,19 +218,19 @@ internal static partial class Module1
         uint p2,
         ulong* p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void DeleteCriticalSection(
         global::_RTL_CRITICAL_SECTION* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int OleRun(
         global::IUnknown* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int CoCreateInstance(
@@ -245,7 +245,7 @@ internal static partial class Module1
     public unsafe extern static void* AllocateGcHandle(
         ulong p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int VarBstrCat(
@@ -253,21 +253,21 @@ internal static partial class Module1
         char* p1,
         char** p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static char* SysAllocStringLen(
         char* p0,
         uint p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void _CxxThrowException(
         void* p0,
         global::_s__ThrowInfo* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int GetActiveObject(
@@ -275,7 +275,7 @@ internal static partial class Module1
         void* p1,
         global::IUnknown** p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int StringFromGUID2(
@@ -283,14 +283,14 @@ internal static partial class Module1
         char* p1,
         int p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int CLSIDFromProgID(
         char* p0,
         global::_GUID* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* LoadImageW(
@@ -301,13 +301,13 @@ internal static partial class Module1
         int p4,
         uint p5);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static global::HINSTANCE__* GetModuleHandleW(
         char* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int RegQueryValueExW(
@@ -318,7 +318,7 @@ internal static partial class Module1
         byte* p4,
         uint* p5);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int RegOpenKeyExW(
@@ -328,38 +328,38 @@ internal static partial class Module1
         uint p3,
         global::HKEY__** p4);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int RegCloseKey(
         global::HKEY__* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void __CxxUnregisterExceptionObject(
         void* p0,
         int p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public extern static int __CxxQueryExceptionSize();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int __CxxDetectRethrow(
         void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int __CxxRegisterExceptionObject(
         void* p0,
         void* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int __CxxExceptionFilter(
@@ -375,25 +375,25 @@ internal static partial class Module1
         global::IUnknown* p1,
         global::_GUID* p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int lstrlenW(
         char* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* LocalFree(
         void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int VariantClear(
         global::tagVARIANT* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int memcmp(
@@ -401,44 +401,44 @@ internal static partial class Module1
         void* p1,
         ulong p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int VariantCopy(
         global::tagVARIANT* p0,
         global::tagVARIANT* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void VariantInit(
         global::tagVARIANT* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void FreeBuffer(
         void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void SysFreeString(
         char* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* AllocateMemory(
         ulong p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static uint SysStringLen(
         char* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int memcpy_s(
@@ -447,20 +447,20 @@ internal static partial class Module1
         void* p2,
         ulong p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static uint SysStringByteLen(
         char* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static char* SysAllocStringByteLen(
         sbyte* p0,
         uint p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static char* SysAllocString(
@@ -471,7 +471,7 @@ internal static partial class Module1
     public unsafe extern static char* ConvertStringToBstr(
         sbyte* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void delete(
@@ -482,18 +482,18 @@ internal static partial class Module1
     public extern static void _com_issue_error(
         int p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public extern static double SquareRoot(
         double p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public extern static int _purecall();
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int CoRegisterMessageFilter(
@@ -511,7 +511,7 @@ internal static partial class Module1
         uint p5,
         sbyte* p6);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int VariantChangeType(
@@ -520,7 +520,7 @@ internal static partial class Module1
         ushort p2,
         ushort p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int MultiByteToWideChar(
@@ -531,26 +531,26 @@ internal static partial class Module1
         char* p4,
         int p5);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static int lstrlenA(
         sbyte* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static char* wcscpy(
         char* p0,
         char* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static ulong strlen(
         sbyte* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [global::System.Runtime.InteropServices.DllImport("LanvaNo", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity()]
     public unsafe extern static void* CopyMemory(

@@ -38,9 +38,7 @@ internal struct CCImpSpaceClaimModule { }
 
 internal enum __enative_startup_state
 {
-    __uninitialized,
-    __initializing,
-    __initialized
+    __uninitialized
 }
 
 internal struct GcHandleSlot
@@ -136,9 +134,7 @@ namespace CrtImplementationDetails
     {
         internal enum State
         {
-            Nothing,
-            Started,
-            Completed
+            Nothing
         }
     }
 

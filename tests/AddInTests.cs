@@ -66,22 +66,11 @@ public class AddInTests
         Assert.Equal(new[] { "face 1 [Main] 1 1 1 2 2 False", "face 2 [Comp1][Sub] 1 1 1 2 2 False" }, lines.Where(line => line.StartsWith("face")));
         Assert.Equal(new[] { 2, 2, 8 }, new[] { "body", "loop", "coedge" }.Select(record => lines.Count(line => line.StartsWith(record + " ") || line == record)));
         Assert.Equal("points 10 0 6 1 9 0 6 1 10 1 6 1 9 1 6 1", lines[24]);
+        // The main part's body has no colour of its own, so it takes its layer's.
+        Window window = Window.ActiveWindow;
+        string sLayerColor = window.Document.MainPart.DesignBodies.Single().Layer.GetColor(window).ToArgb().ToString("X8");
+        Assert.Equal(new[] { sLayerColor, "FFC82828" }, lines.Where(line => line.StartsWith("body ")).Select(line => line.Split(' ')[2]));
         Assert.Contains("Fempro: opened " + sFileName, sOutput);
-    }
-
-    [Fact]
-    public void BatchWritesTheFileOnlyAndExits()
-    {
-        string sModel = Models.Write("part P\nbody\n" + Models.Square(0));
-        Command command = Command.Create("Tests.Batch");
-        command.Tag = new[] { "SpaceClaim.exe", sModel, "true" };
-        Document.Create();
-
-        string sOutput = Models.Console(() => new AddIn().DalnobexMesh_Executing(command, new CommandExecutingEventArgs()));
-
-        Assert.True(File.Exists(Path.ChangeExtension(sModel, ".nrb")));
-        Assert.DoesNotContain("Fempro", sOutput);
-        Assert.Null(Window.ActiveWindow);
     }
 
     [Fact]

@@ -335,7 +335,7 @@ namespace SpaceClaim.Api.V5.Modeler
             IsReversed = bReversed;
         }
 
-        public NurbsSurface Geometry { get; }
+        public Surface Geometry { get; }
 
         public bool IsReversed { get; }
 
@@ -355,7 +355,7 @@ namespace SpaceClaim.Api.V5.Modeler
             IsReversed = bReversed;
         }
 
-        public NurbsCurve Geometry { get; }
+        public Curve Geometry { get; }
 
         public bool IsReversed { get; }
     }
@@ -472,7 +472,11 @@ namespace SpaceClaim.Api.V5.Geometry
         public double Weight { get; }
     }
 
-    public class NurbsSurface
+    public abstract class Surface
+    {
+    }
+
+    public class NurbsSurface : Surface
     {
         internal NurbsSurface(int nDegreeU, int nDegreeV, double[] knotsU, double[] knotsV, ControlPoint[,] controlPoints)
         {
@@ -494,7 +498,11 @@ namespace SpaceClaim.Api.V5.Geometry
         public ControlPoint[,] ControlPoints { get; }
     }
 
-    public class NurbsCurve
+    public abstract class Curve
+    {
+    }
+
+    public class NurbsCurve : Curve
     {
         internal NurbsCurve(int nDegree, double[] knots, ControlPoint[] controlPoints)
         {

@@ -77,7 +77,7 @@ namespace ZaldaRel
     )
     {
       Face face = desFace.Shape;
-      if (!NurbsLib2.BeginFace(iNurbLib, iBuilder, part_no, sCompIDPrefix, nFace, face.Geometry, face.IsReversed))
+      if (!NurbsLib2.BeginFace(iNurbLib, iBuilder, part_no, sCompIDPrefix, nFace, (NurbsSurface)face.Geometry, face.IsReversed))
         return false; // The library refused the surface
       foreach (Loop loop in face.Loops)
         T_ProcessLoop(iNurbLib, iBuilder, loop);
@@ -92,7 +92,7 @@ namespace ZaldaRel
       Fin fin
     )
     {
-      NurbsLib2.AddCoEdge(iNurbLib, iBuilder, fin.Geometry, fin.IsReversed);
+      NurbsLib2.AddCoEdge(iNurbLib, iBuilder, (NurbsCurve)fin.Geometry, fin.IsReversed);
     }
   }
 }

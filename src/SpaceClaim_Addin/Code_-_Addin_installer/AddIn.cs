@@ -164,41 +164,41 @@ namespace ZaldaRel
     {
       bool bTrue = true;
 
-      string[] nArgs;
+      string[] sArgs;
       Command command = sender as Command;
-      nArgs = (string[])command.Tag;
-      bool bSecondIn = false;
-      if (nArgs != null)
-        bSecondIn = true;
+      sArgs = (string[])command.Tag;
+      bool bBatch = false;
+      if (sArgs != null)
+        bBatch = true;
       bool bRet = false;
-      if (!bSecondIn)
+      if (!bBatch)
       {
         string sFullName = Window.ActiveWindow.Document.Path;
         if (sFullName.Length > 0)
         {
-          bool bSecondry = false;
-          bRet = DalnobexMesh_Importing(Window.ActiveWindow, sFullName, bSecondry);
+          bool bSecondary = false;
+          bRet = DalnobexMesh_Importing(Window.ActiveWindow, sFullName, bSecondary);
         }
         else
           System.Windows.Forms.MessageBox.Show("Please save the model first!");
       }
       else
       {
-        string sFULLNAME = nArgs[1];
-        string sSecondIn;
-        sSecondIn = nArgs[2];
-        bool bSecondry = false;
-        if (sSecondIn.Equals("true") == bTrue)
-          bSecondry = true;
-        var docList = Document.Open(sFULLNAME, false);
-        Window Doc = null;
-        if (docList.Count > 0)
+        string sFullName = sArgs[1];
+        string sSecondary;
+        sSecondary = sArgs[2];
+        bool bSecondary = false;
+        if (sSecondary.Equals("true") == bTrue)
+          bSecondary = true;
+        var windows = Document.Open(sFullName, false);
+        Window window = null;
+        if (windows.Count > 0)
         {
-          var enm = docList.GetEnumerator();
+          var enm = windows.GetEnumerator();
           enm.MoveNext();
-          Doc = enm.Current;
+          window = enm.Current;
         }
-        bRet = DalnobexMesh_Importing(Doc, sFULLNAME, bSecondry);
+        bRet = DalnobexMesh_Importing(window, sFullName, bSecondary);
         Command.Execute("Exit");
       }
     }

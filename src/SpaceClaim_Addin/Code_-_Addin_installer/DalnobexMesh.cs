@@ -12,12 +12,12 @@ namespace ZaldaRel
       Command command = Command.Create("ZaldaRel.DalnobexMesh");
       command.Executing += DalnobexMesh_Executing;
       command.Updating += DalnobexMesh_Updating;
-      string[] nArgs = Environment.GetCommandLineArgs();
-      if (nArgs.Length == 3)
-        command.Tag = nArgs;
+      string[] sArgs = Environment.GetCommandLineArgs();
+      if (sArgs.Length == 3)
+        command.Tag = sArgs;
     }
 
-    unsafe private bool DalnobexMesh_Importing(Window window, string sFullName, bool bSecondry)
+    unsafe private bool DalnobexMesh_Importing(Window window, string sFullName, bool bSecondary)
     {
       System.Collections.Generic.List<PartAndCompID> allParts = new System.Collections.Generic.List<PartAndCompID>();
       GatherParts(window.Document.MainPart, allParts, Matrix.Identity, "");
@@ -54,7 +54,7 @@ namespace ZaldaRel
       NurbsLib2.Release(&iBuilder);
       NurbsLib2.Release(&iNurbLib);
 
-      if (!bSecondry)
+      if (!bSecondary)
       {
         AlgFrameLib.Application oFempro = m_oFempro;
         if (oFempro == null)

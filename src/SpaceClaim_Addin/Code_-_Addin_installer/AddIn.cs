@@ -22,8 +22,7 @@ namespace ZaldaRel
 
     public virtual bool Connect()
     {
-      bool bRet = true;
-      return bRet;
+      return true;
     }
 
     public virtual void Disconnect()
@@ -37,8 +36,7 @@ namespace ZaldaRel
       System.IO.StreamReader reader = new System.IO.StreamReader(assembly.GetManifestResourceStream("Ribbon.xml"));
       xmlDoc.LoadXml(reader.ReadToEnd());
       reader.Close();
-      string sXml = xmlDoc.InnerXml;
-      return sXml;
+      return xmlDoc.InnerXml;
     }
 
     public virtual void Initialize()
@@ -162,22 +160,19 @@ namespace ZaldaRel
 
     public void DalnobexMesh_Executing(object sender, CommandExecutingEventArgs e)
     {
-      bool bTrue = true;
-
       string[] sArgs;
       Command command = sender as Command;
       sArgs = (string[])command.Tag;
       bool bBatch = false;
       if (sArgs != null)
         bBatch = true;
-      bool bRet = false;
       if (!bBatch)
       {
         string sFullName = Window.ActiveWindow.Document.Path;
         if (sFullName.Length > 0)
         {
           bool bSecondary = false;
-          bRet = DalnobexMesh_Importing(Window.ActiveWindow, sFullName, bSecondary);
+          DalnobexMesh_Importing(Window.ActiveWindow, sFullName, bSecondary);
         }
         else
           System.Windows.Forms.MessageBox.Show("Please save the model first!");
@@ -188,7 +183,7 @@ namespace ZaldaRel
         string sSecondary;
         sSecondary = sArgs[2];
         bool bSecondary = false;
-        if (sSecondary.Equals("true") == bTrue)
+        if (sSecondary.Equals("true"))
           bSecondary = true;
         var windows = Document.Open(sFullName, false);
         Window window = null;
@@ -198,7 +193,7 @@ namespace ZaldaRel
           enm.MoveNext();
           window = enm.Current;
         }
-        bRet = DalnobexMesh_Importing(window, sFullName, bSecondary);
+        DalnobexMesh_Importing(window, sFullName, bSecondary);
         Command.Execute("Exit");
       }
     }
@@ -246,9 +241,7 @@ namespace ZaldaRel
         Moniker<IPart> iPartMoniker = part.Moniker; // Collect tag information
         idAndTransform.m_sComponentID = sCompIDPrefix + iPartMoniker.ToString();
 
-        Matrix tMatrix = part.TransformToMaster;
-        Matrix inverse = tMatrix.Inverse;
-        idAndTransform.m_Transform = inverse;
+        idAndTransform.m_Transform = part.TransformToMaster.Inverse;
         allParts.Add(idAndTransform);
       }
       using (var enumerator = part.Components.GetEnumerator())

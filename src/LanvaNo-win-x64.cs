@@ -562,36 +562,36 @@ internal static partial class Module1
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsDllMainProcessAttach()
     {
-        return 0 != ((int)(__native_dllmain_reason ^ 4294967295));
+        return 0 != (__native_dllmain_reason ^ uint.MaxValue);
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsDllMainDetach()
     {
-        return 1 == ((int)(__native_dllmain_reason));
+        return 1 == __native_dllmain_reason;
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsDllMainProcessDetach()
     {
-        return 0 == ((int)(__native_dllmain_reason));
+        return 0 == __native_dllmain_reason;
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsVcclritAttach()
     {
-        return 0 != ((int)(__native_vcclrit_reason ^ 4294967295));
+        return 0 != (__native_vcclrit_reason ^ uint.MaxValue);
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool ShouldSkipInit()
     {
-        return (0 == ((int)(__native_dllmain_reason ^ 4294967295))) || (0 != ((int)(__native_vcclrit_reason ^ 4294967295))) || ((1 != ((int)(__native_dllmain_reason))) && (0 != ((int)(__native_dllmain_reason))));
+        return (0 == (__native_dllmain_reason ^ uint.MaxValue)) || (0 != (__native_vcclrit_reason ^ uint.MaxValue)) || ((1 != __native_dllmain_reason) && (0 != __native_dllmain_reason));
     }
 
     internal unsafe static int DoNothing(void* cookie)
     {
-        global::System.GC.KeepAlive(2147483647);
+        global::System.GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
@@ -1013,8 +1013,7 @@ internal static partial class Module1
 
     internal unsafe static void* AllocateRawMemory(ulong sz)
     {
-        void* __flatten_res = AllocateMemory(sz);
-        return __flatten_res;
+        return AllocateMemory(sz);
     }
 
     internal unsafe static void DestroyBstrData(global::_bstr_t.Data_t* kExp)
@@ -1616,8 +1615,7 @@ internal static partial class Module1
 
     internal unsafe static int wmemcpy_s(char* _S1, ulong _N1, char* _S2, ulong _N)
     {
-        int __retval = memcpy_s(_S1, _N1 * 2, _S2, _N * 2);
-        return __retval;
+        return memcpy_s(_S1, _N1 * 2, _S2, _N * 2);
     }
 
     internal unsafe static void CopyWideCharsChecked(char* _S1, ulong _N1, char* _S2, ulong _N)
@@ -1661,8 +1659,7 @@ internal static partial class Module1
     internal unsafe static int DeleteCriticalSectionWrapper(global::ATL.CComCriticalSection* kExp)
     {
         DeleteCriticalSection((global::_RTL_CRITICAL_SECTION*)&(*kExp));
-        int hr = 0;
-        return hr;
+        return 0;
     }
 
     internal unsafe static global::ATL.CComBSTR* AssignBstr(global::ATL.CComBSTR* kExp, global::ATL.CComBSTR* bstrSrc)
@@ -1682,7 +1679,7 @@ internal static partial class Module1
 
     internal static int ThrowOnHResultError(int nError)
     {
-        switch ((int)nError)
+        switch (nError)
         {
         default:
         {
@@ -1729,7 +1726,7 @@ internal static partial class Module1
 
     internal unsafe static int ocslen(char* x)
     {
-        return (int)lstrlenW(x);
+        return lstrlenW(x);
     }
 
     internal unsafe static int AssignWideString(global::ATL.CComBSTR* kExp, char* lpsz)
@@ -1792,8 +1789,7 @@ internal static partial class Module1
         {
             __retval = 0;
         }
-        int __retval0 = __retval;
-        return __retval0;
+        return __retval;
     }
 
     internal unsafe static int AreGuidsEqual(global::_GUID* guidOne, global::_GUID* guidOther)
@@ -1840,8 +1836,7 @@ internal static partial class Module1
 
     internal unsafe static int FinalConstruct(global::CoMessageFilter* kExp)
     {
-        int hr = 0;
-        return hr;
+        return 0;
     }
 
     internal unsafe static uint OnMessagePending(global::CoMessageFilter* kExp, global::HTASK__* hThreadIDCallee, uint dwTickCount, uint dwPendingType)
@@ -1897,14 +1892,12 @@ internal static partial class Module1
 
     internal unsafe static int GetComRootZero(global::ATL.CComObjectRootBase* kExp)
     {
-        int hr = 0;
-        return hr;
+        return 0;
     }
 
     internal unsafe static int GetComZero(global::ATL.ComObjectRoot* kExp)
     {
-        int hr = 0;
-        return hr;
+        return 0;
     }
 
     internal unsafe static void EmptyComRootHook(global::ATL.CComObjectRootBase* kExp)
@@ -1959,10 +1952,7 @@ internal static partial class Module1
 
     internal unsafe static int QueryInterfaceMap(void* pThis, global::ATL._ATL_INTMAP_ENTRY* pEntries, global::_GUID* iid, void** ppvObject)
     {
-        int __retval;
-        int hr = InternalQueryInterface(pThis, pEntries, &(*iid), ppvObject);
-        __retval = hr;
-        return __retval;
+        return InternalQueryInterface(pThis, pEntries, &(*iid), ppvObject);
     }
 
     internal unsafe static void AtlMixedCheck(global::Inconsistent_definition_of_symbol__ATL_MIXED._Please_define_it_the_same_throughout_your_project* kExp)

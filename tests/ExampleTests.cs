@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Xunit;
 
-// Example.exe, SpaceClaim's part, started as a process: the batch job through its real start.
+// Example.exe, SpaceClaim's part, started as a process: the batch transfer through its real start.
 public class ExampleTests
 {
     [Fact]
